@@ -30,9 +30,6 @@ namespace TransMsFile
             //没有输入参数
             switch (argLen)
             {
-                case 0:
-                    inputfile = "e:/doc/2.xls";
-                    break;
                 case 1:
                     inputfile = args[0];
                     break;
@@ -41,7 +38,8 @@ namespace TransMsFile
                     outputfile = args[1];
                     break;
 
-                // More than two arguments prints usage and exits without converting.
+                // No arguments, or more than two, prints usage and exits without converting.
+                case 0:
                 default:
                     Console.WriteLine("qboffice : 0.0.1");
                     Console.WriteLine("use:TransMsFile inputfile.doc outputfile.pdf");
