@@ -11,7 +11,7 @@ namespace TransMsFile
             return Path.GetFileName(input);
         }
 
-        private static string GetFileExtent(string input)
+        private static string GetFileExtension(string input)
         {
             return Path.GetExtension(input);
         }
@@ -50,7 +50,7 @@ namespace TransMsFile
             //实际文件名
             string filename = GetFilename(inputfile);
             // Lowercased so that names like ".DOCX" match the cases below.
-            string fileext = GetFileExtent(inputfile).ToLower();
+            string fileext = GetFileExtension(inputfile).ToLower();
 
             //没有路径补全路径
             inputfile = Path.GetFullPath(inputfile);
