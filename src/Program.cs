@@ -26,9 +26,8 @@ namespace TransMsFile
       
             string inputfile = "";
             string outputfile = "";
-            Int32 argLen = args.Length;
             //没有输入参数
-            switch (argLen)
+            switch (args.Length)
             {
                 case 1:
                     inputfile = args[0];
